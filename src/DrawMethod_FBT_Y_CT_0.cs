@@ -35,9 +35,8 @@ namespace DrawMethod_FBT_Y_CT_0
                  double yt = d["y"];
                  double zt = d["z"];
 
-                 // Bearing is added straight to alpha in radians, so "北偏角" must already be in
-                 // radians for the sum to be consistent.
-                 double rotateDegree = d["北偏角"] + alpha - Math.PI / 2;
+                 // Bearing "北偏角" is in degrees, like a, so it is converted to radians too.
+                 double rotateDegree = d["北偏角"] * Math.PI / 180 + alpha - Math.PI / 2;
 
                  // Both outlines are rectangles in XZ planes, CTH1 below the origin and CTH2 deep,
                  // sitting at Y = CTL1 - CTL2 and Y = CTL1.

@@ -10,7 +10,7 @@ public class DrawMethodTests
     static readonly Dictionary<string, double> Numbers = new Dictionary<string, double>
     {
         ["CTH1"] = 1, ["CTH2"] = 2, ["CTL1"] = 3, ["CTL2"] = 5, ["CTW1"] = Math.Sqrt(0.5), ["CTW2"] = Math.Sqrt(0.5),
-        ["a"] = 45, ["x"] = 10, ["y"] = 20, ["z"] = 30, ["北偏角"] = 3 * Math.PI / 4,
+        ["a"] = 45, ["x"] = 10, ["y"] = 20, ["z"] = 30, ["北偏角"] = 135,
     };
 
     static Action<Dictionary<string, string>, Dictionary<string, double>, List<ulong>> LoadDrawMethod()
