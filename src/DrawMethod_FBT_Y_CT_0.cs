@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using MainFormWithIterface;
-using System.CodeDom;
-using System.CodeDom.Compiler;
 using Calveren.Plugin;
 using System.Web.UI.WebControls;
 
