@@ -34,7 +34,7 @@ namespace DrawMethod_FBT_Y_CT_0
                  double zt = d["z"];
 
                  // Bearing "北偏角" is in degrees, like a, so it is converted to radians too.
-                 double rotateDegree = d["北偏角"] * Math.PI / 180 + alpha - Math.PI / 2;
+                 double rotateAngle = d["北偏角"] * Math.PI / 180 + alpha - Math.PI / 2;
 
                  // Both outlines are rectangles in XZ planes, CTH1 below the origin and CTH2 deep,
                  // sitting at Y = CTL1 - CTL2 and Y = CTL1.
@@ -51,7 +51,7 @@ namespace DrawMethod_FBT_Y_CT_0
                  CCreateObject.ObjectDelete(plineIDRec);
                  // Rotation happens about the origin before the move, so the solid turns in place
                  // before reaching (x, y, z).
-                 CCreateObject.ObjectTransform_Z(loftId, rotateDegree);
+                 CCreateObject.ObjectTransform_Z(loftId, rotateAngle);
                  CCreateObject.ObjectMove(loftId, new Point(), new Point(xt, yt, zt));
 
                  foreach (var item in s)
